@@ -1,0 +1,7 @@
+namespace Bralerio.AppServices.Info.VMGold.WM
+{
+    public class DistinctSchemeName
+    {
+        public string SchemeName { get; set; }
+    }
+}

@@ -1,0 +1,38 @@
+namespace Bralerio.AppServices.Info.VMGold.WM
+{
+    public enum LookUpType
+    {
+        FinYear,
+        LookFolioDetails,
+        Member,
+        NFOFundClassList,
+        NFOFundList,
+        NLCommitment,
+        NLCPDetails,
+        NLCPFund,
+        NLCPOfferList,
+        NLFundList,
+        NLGeneratePayment,
+        NLlapseStatus,
+        NLMandateType,
+        NLMandateUMR,
+        NLMandateYear,
+        NLNomineeRelationShip,
+        NLPolicy,
+        NLPolicyDetails,
+        NLStafflist,
+        NLSurrender,
+        NLsurrepayopt,
+        NLTPALogin,
+        NLTPASurveyEmaiId,
+        NLTPAType,
+        NLUnderwritingList,
+        NLUnderwritingPolicyList,
+        StaticLookUp,
+        StopLoss,
+        SubAutoSwitch,
+        ThirdPartyAdmin,
+        TransactionStatus,
+        VMRAIDADocument
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Data;
+using System.Linq;
+using Bralerio.AppServices.Info.VMGold.WM;
+using Xunit;
+
+namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
+{
+    public class HomeConvertorTests
+    {
+        [Fact]
+        public void HomeOutput_SkipsRowsWithoutAmount_AndRoundsToEven()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("AssetClassID", typeof(int));
+            table.Columns.Add("AssetClassDesc", typeof(string));
+            table.Columns.Add("AsOn", typeof(string));
+            table.Columns.Add("Amount", typeof(string));
+            table.Rows.Add(1, "Equity", "14/12/2026", "1500.5");
+            table.Rows.Add(2, "Debt", "14/12/2026", "");
+            table.Rows.Add(3, "Gold", "13/12/2026", "2501.5");
+
+            var items = new HomeConvertor().HomeOutput(table);
+
+            Assert.Equal(new[] { 1, 3 }, items.Select(i => i.AssetClassID));
+            Assert.Equal(new[] { 1500d, 2502d }, items.Select(i => i.Amount));
+            Assert.Equal("Gold", items[1].AssetClassDesc);
+            Assert.Equal("13/12/2026", items[1].AsOn);
+        }
+    }
+}
