@@ -535,9 +535,9 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                             accountInfoObj.KYC3 = objValueConvertor.GetBooleanValue(dr["Clie3KYC"]);
                             accountInfoObj.BankLogo = objValueConvertor.GetStringValue(dr["BankLogo"]);
                             accountInfoObj.BankLogo2 = objValueConvertor.GetStringValue(dr["BankLogo2"]);
-                            accountInfoObj.BankLogo3 = objValueConvertor.GetStringValue(dr["BankLogo2"]);
-                            accountInfoObj.BankLogo4 = objValueConvertor.GetStringValue(dr["BankLogo2"]);
-                            accountInfoObj.BankLogo5 = objValueConvertor.GetStringValue(dr["BankLogo2"]);
+                            accountInfoObj.BankLogo3 = objValueConvertor.GetStringValue(dr["BankLogo3"]);
+                            accountInfoObj.BankLogo4 = objValueConvertor.GetStringValue(dr["BankLogo4"]);
+                            accountInfoObj.BankLogo5 = objValueConvertor.GetStringValue(dr["BankLogo5"]);
                             accountInfoObj.PAN2 = objValueConvertor.GetStringValue(dr["PAN2"]);
                             accountInfoObj.PAN3 = objValueConvertor.GetStringValue(dr["PAN3"]);
 
