@@ -120,12 +120,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                                 }
                                 else
                                 {
-                                    // When NAVDate is DBNull, Convert.ToDateTime yields
+                                    // When NAVDate is DBNull, the value convertor yields
                                     // DateTime.MinValue, so days are counted from year 1 to now.
                                     if ((r1["NAVDate"] == DBNull.Value) || (Convert.ToDateTime(r1["NAVDate"]).Date <= Convert.ToDateTime(r["InvestedSince"]).Date))
                                     {
                                         var date1 = DateTime.Now;
-                                        TimeSpan ts = date1.Subtract(Convert.ToDateTime(r1["NAVDate"]).Date);
+                                        TimeSpan ts = date1.Subtract(convertor.GetDateTimeValue(r1["NAVDate"]).Date);
                                         objFolioSummary.Days = Convert.ToString(ts.Days);
                                     }
                                     else {

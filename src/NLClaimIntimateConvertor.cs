@@ -77,29 +77,29 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                 {
                     dr = dtSaveData.NewRow();
                     // The assignments below store the property values as they are. A null
-                    // DateTime? or string has to be stored as DBNull, and a value that cannot
+                    // DateTime? or string is stored as DBNull, and a value that cannot
                     // convert to its column's type throws here.
                     dr["RowNum"] = rInfo.RowNum;
                     dr["PoliID"] = rInfo.PoliID;
                     dr["ClaiNumb"] = rInfo.ClaiNumb;
                     dr["ClaiAmou"] = rInfo.ClaiAmou;
-                    dr["IntiDate"] = rInfo.IntiDate;
+                    dr["IntiDate"] = (object)rInfo.IntiDate ?? DBNull.Value;
                     dr["ClaiStatID"] = rInfo.ClaiStatID;
-                    dr["ClaiDate"] = rInfo.ClaiDate;
+                    dr["ClaiDate"] = (object)rInfo.ClaiDate ?? DBNull.Value;
                     dr["TPAID"] = rInfo.TPAID;
                     dr["ContNumb"] = rInfo.ContNumb;
                     dr["ContEmaiID"] = rInfo.ContEmaiID;
-                    dr["ClaiStatDate"] = rInfo.ClaiStatDate;
-                    dr["NextFollDate"] = rInfo.NextFollDate;
+                    dr["ClaiStatDate"] = (object)rInfo.ClaiStatDate ?? DBNull.Value;
+                    dr["NextFollDate"] = (object)rInfo.NextFollDate ?? DBNull.Value;
                     dr["StafID"] = rInfo.StafID;
                     dr["ClaiType"] = rInfo.ClaiType;
-                    dr["CreaOn"] = rInfo.CreaOn;
-                    dr["ModiOn"] = rInfo.ModiOn;
+                    dr["CreaOn"] = (object)rInfo.CreaOn ?? DBNull.Value;
+                    dr["ModiOn"] = (object)rInfo.ModiOn ?? DBNull.Value;
                     dr["Status"] = rInfo.Status;
                     dr["ClaimID"] = rInfo.ClaimID;
                     dr["ClaimNote"] = rInfo.ClaimNote;
                     dr["Handler"] = rInfo.Handler;
-                    dr["ExpeClaiSettDate"] = rInfo.ExpeClaiSettDate;
+                    dr["ExpeClaiSettDate"] = (object)rInfo.ExpeClaiSettDate ?? DBNull.Value;
 
                     dtSaveData.Rows.Add(dr);
                 }
@@ -130,15 +130,15 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                     dr["HospName"] = rInfo.HospName;
                     dr["City"] = rInfo.City;
                     dr["HospCont"] = rInfo.HospCont;
-                    dr["AdmiDate"] = rInfo.AdmiDate;
-                    dr["DiscDate"] = rInfo.DiscDate;
+                    dr["AdmiDate"] = (object)rInfo.AdmiDate ?? DBNull.Value;
+                    dr["DiscDate"] = (object)rInfo.DiscDate ?? DBNull.Value;
                     dr["Doctor"] = rInfo.Doctor;
                     dr["ReasForHosp"] = rInfo.ReasForHosp;
                     dr["RelaName"] = rInfo.RelaName;
                     dr["RelaID"] = rInfo.RelaID;
                     dr["RelaCont"] = rInfo.RelaCont;
-                    dr["CreaOn"] = rInfo.CreaOn;
-                    dr["ModiOn"] = rInfo.ModiOn;
+                    dr["CreaOn"] = (object)rInfo.CreaOn ?? DBNull.Value;
+                    dr["ModiOn"] = (object)rInfo.ModiOn ?? DBNull.Value;
                     dtSaveData.Rows.Add(dr);
                 }
             }
