@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Linq;
 using Bralerio.AppServices.Info.VMGold.WM;
@@ -26,6 +25,22 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
             Assert.Equal(new[] { 1500d, 2502d }, items.Select(i => i.Amount));
             Assert.Equal("Gold", items[1].AssetClassDesc);
             Assert.Equal("13/12/2026", items[1].AsOn);
+        }
+
+        [Fact]
+        public void HomeInputToParameters_PassesTheRequestAndTheDatabase()
+        {
+            var parameters = new HomeConvertor().HomeInputToParameters(new HomeInputInfo { IsGroupWise = true, MembID = 12, GroupID = 3 }, "WMGold");
+
+            Assert.Equal(new[] { "IsGroupWise", "MembID", "GroupID", "DBName", "IsMobileApp" }, parameters.Select(p => p.Name));
+            Assert.Equal(new object[] { true, 12, 3, "WMGold", "1" }, parameters.Select(p => p.Value));
+        }
+
+        [Fact]
+        public void HomeOutput_NullOrEmptyTable_GivesNull()
+        {
+            Assert.Null(new HomeConvertor().HomeOutput(null));
+            Assert.Null(new HomeConvertor().HomeOutput(Tables.Make("Amount")));
         }
     }
 }
