@@ -107,9 +107,9 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                             objFolioSummary.SecondApplName = convertor.GetStringValue(r["SecoApplName"]);
                             objFolioSummary.ThirdApplName = convertor.GetStringValue(r["ThirApplName"]);
                             objFolioSummary.ModeOfHoldDescription = convertor.GetStringValue(r["ModeOfHoldDescription"]);
-                            // Days held is computed only when InvestedSince formatted to non-empty
-                            // text. Otherwise it is shown as "N.A".
-                            if (objFolioSummary.InvestedSince != "") {
+                            // Days held is computed only when the row's InvestedSince is not
+                            // DBNull. Otherwise it is shown as "N.A".
+                            if (r["InvestedSince"] != DBNull.Value) {
                                 // With no or zero closing units, the folio is treated as exited.
                                 // Days run from investment to the folio row's transaction date.
                                 if (r1["cbunits"] == DBNull.Value || Convert.ToDecimal(r1["cbunits"]) <= 0)
@@ -120,12 +120,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                                 }
                                 else
                                 {
-                                    // When NAVDate is DBNull, the value convertor yields
-                                    // DateTime.MinValue, so days are counted from year 1 to now.
+                                    // When NAVDate is DBNull or not later than InvestedSince,
+                                    // days are counted from InvestedSince to now.
                                     if ((r1["NAVDate"] == DBNull.Value) || (Convert.ToDateTime(r1["NAVDate"]).Date <= Convert.ToDateTime(r["InvestedSince"]).Date))
                                     {
                                         var date1 = DateTime.Now;
-                                        TimeSpan ts = date1.Subtract(convertor.GetDateTimeValue(r1["NAVDate"]).Date);
+                                        TimeSpan ts = date1.Subtract(Convert.ToDateTime(r["InvestedSince"]).Date);
                                         objFolioSummary.Days = Convert.ToString(ts.Days);
                                     }
                                     else {

@@ -12,7 +12,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
             + "MarketValue,XIRR,AbsRet,ShortName,SecoApplName,ThirApplName,ModeOfHoldDescription";
         const string TransactionColumns = "TranDate,TranTypeDesc,TradPric,STT,IsInward,CreditAmount,CreditUnits,DebitAmount,DebitUnits,cbunits,Tax,StampDuty";
 
-        static DataTable Summary(DateTime investedSince)
+        static DataTable Summary(DateTime? investedSince)
         {
             return Tables.Make(SummaryColumns, new object[] { investedSince, 10000.5m, 2.5m, 0m, 3.5m, 0m, 0m, 10.12345m, 98.765m, 110.12345m, 11250.5m,
                 8.125m, 12.555m, "Asha", "Ravi", "", "Joint" });
@@ -67,8 +67,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
 
             var summaries = new FolioLedgerConvertor().FolioLedgerSummaryOutput(Summary(investedSince), folios);
 
-            Assert.Equal(new[] { "10", "30", (DateTime.Today - DateTime.MinValue).Days.ToString(), (DateTime.Today - new DateTime(2021, 3, 1)).Days.ToString() },
-                summaries.Select(s => s.Days));
+            string sinceInvested = (DateTime.Today - investedSince).Days.ToString();
+            Assert.Equal(new[] { "10", "30", sinceInvested, sinceInvested }, summaries.Select(s => s.Days));
+            FolioSummary notInvested = Assert.Single(new FolioLedgerConvertor().FolioLedgerSummaryOutput(Summary(null),
+                Tables.Make("cbunits,TranDate,NAVDate", new object[] { 5m, new DateTime(2026, 1, 1), null })));
+            Assert.Equal(new[] { "01/01/0001", "N.A" }, new[] { notInvested.InvestedSince, notInvested.Days });
         }
 
         [Fact]
