@@ -85,10 +85,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                         objBullionVal.GrouCode = convertor.GetStringValue(r["GrouCode"]);
                         objBullionVal.TotalPurchCost = convertor.GetDoubleValue(r["TotalPurcCost"]);
                         objBullionVal.PurcCostPerGram = convertor.GetDoubleValue(r["PurcCostPerGram"]);
-                        // Other purchase cost is divided by purchase quantity times held quantity.
-                        // When either is zero the double division yields infinity or NaN instead
-                        // of throwing.
-                        objBullionVal.BalanceOtherCost = convertor.GetDoubleValue(objBullionVal.OtherPurcCost / (objBullionVal.PurchaseQty * objBullionVal.HeldQty));
+                        // Other purchase cost is shared by held quantity over purchase quantity.
+                        // When purchase quantity is zero the double division yields infinity or
+                        // NaN instead of throwing.
+                        objBullionVal.BalanceOtherCost = convertor.GetDoubleValue(objBullionVal.OtherPurcCost / objBullionVal.PurchaseQty * objBullionVal.HeldQty);
                         // Balance cost is held quantity times cost per gram plus the balance other
                         // cost, rounded to 2 places. For example 10 g at 5000 plus 20 gives
                         // 50020.00.

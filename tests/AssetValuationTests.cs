@@ -30,8 +30,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
 
             Assert.Equal(12.34, rows[0].AbsRet);
             Assert.Equal("05/03/2024", rows[0].PurchaseDate);
-            Assert.Equal(2.0, rows[0].BalanceOtherCost);
-            Assert.Equal(50002.0, rows[0].BalanceTotalCost);
+            Assert.Equal(200.0, rows[0].BalanceOtherCost);
+            Assert.Equal(50200.0, rows[0].BalanceTotalCost);
             Assert.Equal(new[] { 12, 13 }, rows.Select(r => r.MembID));
             Assert.Equal(9000.0, rows[1].TotalSoldCost);
             Assert.True(double.IsNaN(rows[1].BalanceOtherCost));
