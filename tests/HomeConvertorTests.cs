@@ -10,14 +10,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
         [Fact]
         public void HomeOutput_SkipsRowsWithoutAmount_AndRoundsToEven()
         {
-            DataTable table = new DataTable();
-            table.Columns.Add("AssetClassID", typeof(int));
-            table.Columns.Add("AssetClassDesc", typeof(string));
-            table.Columns.Add("AsOn", typeof(string));
-            table.Columns.Add("Amount", typeof(string));
-            table.Rows.Add(1, "Equity", "14/12/2026", "1500.5");
-            table.Rows.Add(2, "Debt", "14/12/2026", "");
-            table.Rows.Add(3, "Gold", "13/12/2026", "2501.5");
+            DataTable table = Tables.Make("AssetClassID,AssetClassDesc,AsOn,Amount",
+                new object[] { 1, "Equity", "14/12/2026", "1500.5" },
+                new object[] { 2, "Debt", "14/12/2026", "" },
+                new object[] { 3, "Gold", "13/12/2026", "2501.5" });
 
             var items = new HomeConvertor().HomeOutput(table);
 
