@@ -270,19 +270,25 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
             }
             catch (Exception ex)
             {
-                serializationResult = "";
-                logDirectory = ConfigurationManager.AppSettings["ErrorLogPath"];
-                errorLogFile = logDirectory + "\\SerializationError" + DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + ".txt";
+                // A log that cannot be written is skipped, so the caller's conversion goes on.
+                try
+                {
+                    serializationResult = "";
+                    logDirectory = ConfigurationManager.AppSettings["ErrorLogPath"];
+                    errorLogFile = logDirectory + "\\SerializationError" + DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + ".txt";
 
-                finfo = new FileInfo(errorLogFile);
-                fileWriter = finfo.AppendText();
-                fileWriter.WriteLine("Error Time: " + DateTime.Now.ToString("dd-MMM-yyyy hh:mm:ss tt") + Environment.NewLine);
-                fileWriter.WriteLine("Method Name: " + methodName + Environment.NewLine + Environment.NewLine);
-                fileWriter.WriteLine("Error Message: " + ex.Message + Environment.NewLine + Environment.NewLine);
-                fileWriter.WriteLine(Environment.NewLine + Environment.NewLine);
-                fileWriter.Flush();
-                fileWriter.Close();
-
+                    finfo = new FileInfo(errorLogFile);
+                    fileWriter = finfo.AppendText();
+                    fileWriter.WriteLine("Error Time: " + DateTime.Now.ToString("dd-MMM-yyyy hh:mm:ss tt") + Environment.NewLine);
+                    fileWriter.WriteLine("Method Name: " + methodName + Environment.NewLine + Environment.NewLine);
+                    fileWriter.WriteLine("Error Message: " + ex.Message + Environment.NewLine + Environment.NewLine);
+                    fileWriter.WriteLine(Environment.NewLine + Environment.NewLine);
+                    fileWriter.Flush();
+                    fileWriter.Close();
+                }
+                catch
+                {
+                }
             }
             finally
             {
@@ -660,9 +666,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                 foreach (DataRow dr in BSEPurchaseData.Rows)
                 {
                     accountInfoObj = new BSEAccountInfo();
-                    // The amount is read as a 32-bit integer and only then widened to double, so
-                    // InvestmentAmount holds whatever GetInt32Value returns for the stored value.
-                    accountInfoObj.InvestmentAmount = (double)objValueConvertor.GetInt32Value(dr["AmountInvested"]);
+                    // The amount is read as a double, so its fraction is kept.
+                    accountInfoObj.InvestmentAmount = objValueConvertor.GetDoubleValue(dr["AmountInvested"]);
                     accountInfoObj.SchemeName = objValueConvertor.GetStringValue(dr["Scheme"]);
                     accountInfoObj.ClientOrderNo = objValueConvertor.GetStringValue(dr["ClieOrderNo"]);
                     accountInfoObj.Remark = objValueConvertor.GetStringValue(dr["Remark"]);

@@ -70,9 +70,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                         // column name exactly or it throws.
                         objBullionVal.TotalSoldCost = convertor.GetDoubleValue(r["TotalSoldCoast"]);
                         // AbsRet is rounded as decimal to 2 places before conversion, so 12.345
-                        // becomes 12.34 under banker's rounding. Convert.ToDecimal throws on
-                        // DBNull.
-                        objBullionVal.AbsRet = convertor.GetDoubleValue(Math.Round(Convert.ToDecimal(r["AbsRet"]), 2));
+                        // becomes 12.34 under banker's rounding. A DBNull AbsRet gives 0.
+                        objBullionVal.AbsRet = convertor.GetDoubleValue(Math.Round(convertor.GetDecimalValue(r["AbsRet"]), 2));
 
                         // Dates are sent to the app as text in day/month/year form, for example
                         // "05/03/2024".

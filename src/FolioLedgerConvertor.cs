@@ -189,12 +189,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                         if (r["IsInward"] != DBNull.Value && convertor.GetBooleanValue(r["IsInward"]))
                         {
                             objFolioTrans.Amount = Math.Round(convertor.GetDecimalValue(r["CreditAmount"]),2);
-                            objFolioTrans.Units = Math.Round(Convert.ToDecimal(r["CreditUnits"]),3);
+                            objFolioTrans.Units = Math.Round(convertor.GetDecimalValue(r["CreditUnits"]),3);
                         }
                         else
                         {
                             objFolioTrans.Amount = Math.Round(convertor.GetDecimalValue(r["DebitAmount"]),2);
-                            objFolioTrans.Units = Math.Round(Convert.ToDecimal(r["DebitUnits"]), 3);
+                            objFolioTrans.Units = Math.Round(convertor.GetDecimalValue(r["DebitUnits"]), 3);
                         }
                             if ((r["cbunits"] != DBNull.Value))
                         {

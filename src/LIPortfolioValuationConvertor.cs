@@ -563,13 +563,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                     foreach (DataRow dr in dtOutputData.Rows)
                     {
                         ecfDetail = new ExpectedCashFlowInfo();
-                        // For Annuity rows, Year and MonthText come from CashflowDate, while Month
-                        // is taken from the current server month. Other rows read Month, MonthText
-                        // and Year straight from their columns.
+                        // For Annuity rows, Month, MonthText and Year come from CashflowDate. Other
+                        // rows read Month, MonthText and Year straight from their columns.
                         if (vc.GetStringValue( dr["Type"]) == "Annuity")
                         {
                             DateTime newdate = vc.GetDateTimeValue(dr["CashflowDate"]);
-                            string curMonth = System.DateTime.Now.ToString("MM");
+                            string curMonth = newdate.ToString("MM");
                             string Year = newdate.Year.ToString();
                             // {0:MMM} gives the abbreviated month name in the current culture, for
                             // example "Mar".
@@ -699,7 +698,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                         eventDetail.Event = vc.GetStringValue(dr["Event"]);
                         // Amount is rounded half away from zero, so 2.5 becomes 3 and -2.5 becomes
                         // -3. Most other amounts in this class use the default banker's rounding.
-                        eventDetail.Amount =  Math.Round(Convert.ToDouble(dr["Amount"]),MidpointRounding.AwayFromZero) ;
+                        eventDetail.Amount =  Math.Round(vc.GetDoubleValue(dr["Amount"]),MidpointRounding.AwayFromZero) ;
                         eventDetail.RefNumber = vc.GetStringValue(dr["RefNumber"]);
                         eventDetail.Remarks = vc.GetStringValue(dr["Remarks"]);
                         eventDetail.OtherInfo = vc.GetStringValue(dr["OtherInfo"]);

@@ -396,10 +396,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                                     // AddOnRate across all add-on rows. The check just above only
                                     // looks at the first row's name.
                                     AddOnRates = ConverterObj.GetDoubleValue(dtPoliAddonData.Compute("SUM(AddOnRate)", "1=1"));
-                                    // Only the first add-on row's description is appended. Trim
+                                    // Only the first add-on row's description is used. Trim
                                     // then strips leading and trailing commas, for example ",Zero
                                     // Dep," becomes "Zero Dep".
-                                    Addons += dtPoliAddonData.Rows[0]["AddOnDesc"];
+                                    Addons = ConverterObj.GetStringValue(dtPoliAddonData.Rows[0]["AddOnDesc"]);
                                     Addons = Addons.Trim(',');
                                 }
                             }

@@ -52,7 +52,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                         pmsInfo.AVGCost = valConv.GetDoubleValue(dr["AVGCost"]);
                         pmsInfo.CurrentPrice = valConv.GetDoubleValue(dr["CurrentPrice"]);
                         pmsInfo.MarketValue = valConv.GetDoubleValue(dr["MarketValue"]);
-                        pmsInfo.AbsReturn = valConv.GetDoubleValue(Math.Round(System.Convert.ToDecimal(dr["AbsReturn"]), 2));
+                        pmsInfo.AbsReturn = valConv.GetDoubleValue(Math.Round(valConv.GetDecimalValue(dr["AbsReturn"]), 2));
                         pmsInfo.XIIR = valConv.GetDoubleValue(dr["XIRR"]);
                         pmsInfo.ShorName = valConv.GetStringValue(dr["ShorName"]);
                         pmsInfo.GrouID = valConv.GetStringValue(dr["GrouID"]);

@@ -24,11 +24,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
             DataTable table = Tables.Make(BullionColumns,
                 new object[] { 1, 12, "Asha", "24K", "Coin", 10.0, 75000.0, 0.0, 12.345m, new DateTime(2024, 3, 5), "MMTC", 20.0, 7500.0, 400.0, 3, "G3",
                     100400.0, 5000.0 },
-                new object[] { 2, 13, "Ravi", "22K", "Bar", 0.0, 0.0, 9000.0, -1.5m, null, "", 0.0, 7500.0, 0.0, 3, "G3", 0.0, 0.0 });
+                new object[] { 2, 13, "Ravi", "22K", "Bar", 0.0, 0.0, 9000.0, null, null, "", 0.0, 7500.0, 0.0, 3, "G3", 0.0, 0.0 });
 
             var rows = new BullionValuationConvertor().BullionValOutput(table);
 
-            Assert.Equal(12.34, rows[0].AbsRet);
+            Assert.Equal(new[] { 12.34, 0.0 }, rows.Select(r => r.AbsRet));
             Assert.Equal("05/03/2024", rows[0].PurchaseDate);
             Assert.Equal(200.0, rows[0].BalanceOtherCost);
             Assert.Equal(50200.0, rows[0].BalanceTotalCost);
@@ -77,11 +77,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
 
             DataTable table = Tables.Make("AssetName,MembID,Units,AVGCost,CurrentPrice,MarketValue,AbsReturn,XIRR,ShorName,GrouID,CostPrice,SellingPrice",
                 new object[] { "PMS Alpha", 12, 100.0, 50.0, 60.0, 6000.0, 20.005m, 9.5, "Asha", 3, 5000.0, 0.0 },
-                new object[] { "PMS Beta", 13, 10.0, 5.0, 4.0, 40.0, -20m, -3.0, "Ravi", 3, 50.0, 0.0 });
+                new object[] { "PMS Beta", 13, 10.0, 5.0, 4.0, 40.0, -20m, -3.0, "Ravi", 3, 50.0, 0.0 },
+                new object[] { "PMS Gamma", 14, 0.0, 0.0, 0.0, 0.0, null, 0.0, "Mira", 3, 0.0, 0.0 });
             var rows = new PMSValConvertor().PMSValOutput(table);
 
-            Assert.Equal(new[] { 20.0, -20.0 }, rows.Select(r => r.AbsReturn));
-            Assert.Equal(new[] { "PMS Alpha", "PMS Beta" }, rows.Select(r => r.AssetName));
+            Assert.Equal(new[] { 20.0, -20.0, 0.0 }, rows.Select(r => r.AbsReturn));
+            Assert.Equal(new[] { "PMS Alpha", "PMS Beta", "PMS Gamma" }, rows.Select(r => r.AssetName));
             Assert.Equal("3", rows[0].GrouID);
             Assert.Equal(9.5, rows[0].XIIR);
             Assert.Null(new PMSValConvertor().PMSValOutput(null));

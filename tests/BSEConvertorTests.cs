@@ -111,7 +111,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
             BSEOrderOutputInfo output = new BSEConvertor().GetBSEPurchaseDetailStatusOutput(status);
 
             Assert.Equal(new[] { "CO-1", "CO-2" }, output.BSEPurchasedetailData.Select(o => o.ClientOrderNo));
-            Assert.Equal(new[] { 5000.0, 1501.0 }, output.BSEPurchasedetailData.Select(o => o.InvestmentAmount));
+            Assert.Equal(new[] { 5000.0, 1500.75 }, output.BSEPurchasedetailData.Select(o => o.InvestmentAmount));
             Assert.Equal("Rejected", output.BSEPurchasedetailData[1].BSEStatus);
             Assert.Equal("CO-2", output.BSEOrderID);
             Assert.Null(new BSEConvertor().GetBSEPurchaseDetailStatusOutput(Tables.Make("AmountInvested")).BSEOrderID);
@@ -181,6 +181,17 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
             DateTime now = DateTime.Now;
             string serializationLog = ConfigurationManager.AppSettings["ErrorLogPath"] + "\\SerializationError" + now.Day + now.Month + now.Year + ".txt";
             string serializedEntry = "serialized-" + Guid.NewGuid();
+
+            File.Delete(serializationLog);
+            Directory.CreateDirectory(serializationLog);
+            try
+            {
+                Assert.Equal("", new BSEConvertor().SerializeObject1("unwritable log", "SIPCon", "2"));
+            }
+            finally
+            {
+                Directory.Delete(serializationLog);
+            }
 
             Assert.Equal("", new BSEConvertor().SerializeObject1(serializedEntry, "SIPCon", "2"));
 

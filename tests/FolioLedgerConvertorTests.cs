@@ -78,13 +78,13 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
         public void Transactions_DbNullOptionalCellsKeepDefaults_AndEmptyTablesGiveNull()
         {
             DataTable transactions = Tables.Make(TransactionColumns,
-                new object[] { null, null, null, null, null, 0m, 0m, 50m, 1m, null, null, null });
+                new object[] { null, null, null, null, null, 0m, 0m, 50m, null, null, null, null });
 
             FolioTransactionDetails line = Assert.Single(new FolioLedgerConvertor().FolioLedgerTransactionOutput(transactions, "Asha", null, null, null));
 
             Assert.Null(line.TransDate);
             Assert.Null(line.Description);
-            Assert.Equal(new[] { 0m, 0m, 50m, 0m, 0m }, new[] { line.TradePrice, line.STT, line.Amount, line.BalanceUnits, line.TDS });
+            Assert.Equal(new[] { 0m, 0m, 50m, 0m, 0m, 0m }, new[] { line.TradePrice, line.STT, line.Amount, line.Units, line.BalanceUnits, line.TDS });
             Assert.False(line.IsInward);
             Assert.Null(new FolioLedgerConvertor().FolioLedgerTransactionOutput(null, "Asha", null, null, null));
             Assert.Null(new FolioLedgerConvertor().FolioLedgerSummaryOutput(Tables.Make("InvestedSince"), null));

@@ -144,14 +144,15 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
             DataTable events = Tables.Make(EventColumns,
                 new object[] { 2, new DateTime(2027, 1, 5), 13, "Ravi", "Life", "Premium", 2.5, "P-78", "", "", "Premium", "https://pay/78", "Y", 12000.0 },
                 new object[] { 1, new DateTime(2027, 1, 9), 12, "Asha", "Life", "Maturity", -2.5, "P-77", "", "", "Maturity", "", "", 0.0 },
-                new object[] { 1, new DateTime(2026, 12, 20), 12, "Asha", "Life", "Premium", 25000.4, "P-77", "Due soon", "", "Rider Premium", "", "H", 24000.0 });
+                new object[] { 1, new DateTime(2026, 12, 20), 12, "Asha", "Life", "Premium", 25000.4, "P-77", "Due soon", "", "Rider Premium", "", "H", 24000.0 },
+                new object[] { 3, new DateTime(2027, 2, 1), 14, "Mira", "Life", "Bonus", null, "P-79", "", "", "Bonus", "", "", 0.0 });
 
             var list = new LIPortfolioValuationConvertor().EventListOutput(events);
 
-            Assert.Equal(new[] { "P-77", "P-77", "P-78" }, list.Select(e => e.RefNumber));
-            Assert.Equal(new[] { new DateTime(2026, 12, 20), new DateTime(2027, 1, 9), new DateTime(2027, 1, 5) }, list.Select(e => e.Date));
-            Assert.Equal(new[] { 25000.0, -3.0, 3.0 }, list.Select(e => e.Amount));
-            Assert.Equal(new[] { "Rider Premium Due", "Maturity", "Premium Due" }, list.Select(e => e.EventType));
+            Assert.Equal(new[] { "P-77", "P-77", "P-78", "P-79" }, list.Select(e => e.RefNumber));
+            Assert.Equal(new[] { new DateTime(2026, 12, 20), new DateTime(2027, 1, 9), new DateTime(2027, 1, 5), new DateTime(2027, 2, 1) }, list.Select(e => e.Date));
+            Assert.Equal(new[] { 25000.0, -3.0, 3.0, 0.0 }, list.Select(e => e.Amount));
+            Assert.Equal(new[] { "Rider Premium Due", "Maturity", "Premium Due", "Bonus" }, list.Select(e => e.EventType));
             Assert.Equal("https://pay/78", list[2].PayURL);
             Assert.Equal(12000.0, list[2].BasicPrem);
         }
@@ -175,7 +176,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
         }
 
         [Fact]
-        public void CashFlow_DatesPassAsValues_AndAnnuityRowsTakeTheCurrentMonth()
+        public void CashFlow_DatesPassAsValues_AndAnnuityRowsTakeTheMonthOfTheirCashFlowDate()
         {
             ExpectedCashFlowInputInfo input = new ExpectedCashFlowInputInfo { GroupID = 3, MemberID = 12, FilterBy = 1, IncludeRecord = true,
                 StartDate = new DateTime(2026, 4, 1), EndDate = new DateTime(2036, 3, 31) };
@@ -191,7 +192,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM.Tests
 
             var list = new LIPortfolioValuationConvertor().CashFlowOutput(flows);
 
-            Assert.Equal(new[] { DateTime.Now.Month, 6 }, list.Select(f => f.Month));
+            Assert.Equal(new[] { 3, 6 }, list.Select(f => f.Month));
             Assert.Equal(new[] { "Mar", "Jun" }, list.Select(f => f.MonthText));
             Assert.Equal(new[] { 2030, 2035 }, list.Select(f => f.Year));
             Assert.Equal(new[] { 800000.0, 800000.0, 500000.0, 300000.0 },
