@@ -6,7 +6,6 @@ using System.Text;
 using Bralerio.AppServices.Info.VMGold.WM;
 using Bralerio.Shared;
 using System.Configuration;
-using System.Xml.Serialization;
 
 namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
 {
@@ -243,9 +242,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
             string serializationResult = string.Empty;
             string logDirectory = string.Empty;
             string errorLogFile = string.Empty;
-            StreamWriter sw = null;
-            XmlSerializer Serializer = null;
-            DirectoryInfo logDir = null;
             FileInfo finfo = null;
             StreamWriter fileWriter = null;
 
@@ -292,9 +288,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
             }
             finally
             {
-                sw = null;
-                Serializer = null;
-                logDir = null;
                 finfo = null;
             }
 

@@ -20,7 +20,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
         {
             List<IncrementalSIPCalculatorInfo> _ListIncrSIPCalc = null;
             IncrementalSIPCalculatorInfo _InfoIncrSIPCalc = null;
-            ValueConvertor _ValueConvertor = null;
 
             try
             {
@@ -39,7 +38,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
             finally
             {
                 _InfoIncrSIPCalc = null;
-                _ValueConvertor = null;
             }
         }
 

@@ -613,7 +613,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
         public InsuranceSummaryInfo InsuranceSummaryOutput(DataTable dtOutputData , DataTable dtOutAccicove)
         {
             InsuranceSummaryInfo insSummaryDetail = null;
-            InsuranceSummaryInfo accDetail = null;
             ValueConvertor vc = null;
             double cumilativeCount = 0;
             try
@@ -647,7 +646,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                     {
                         foreach (DataRow dr in dtOutAccicove.Rows)
                         {
-                            accDetail = new InsuranceSummaryInfo();
                             cumilativeCount = cumilativeCount + vc.GetDoubleValue(dr["AcciCover"]);
                             insSummaryDetail.AccidentalCover = cumilativeCount;
                         }

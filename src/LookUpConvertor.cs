@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Text;
 
 namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
 {
@@ -18,7 +17,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
         /// </summary>
         public DBParameters LookUpInputToParameters(LookUpInputInfo lookUpInfo)
         {
-            StringBuilder sbParamValues = new StringBuilder();
             DBParameters dbparam = null;
             try
             {
@@ -28,9 +26,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                     for (int i = 0; i < lookUpInfo.Filters.Count(); i++)
                     {
                         dbparam.Add(new DBParameter(lookUpInfo.Filters[i].ParamName, lookUpInfo.Filters[i].ParamValue));
-                        // The name:value text built here is never read or returned; it only
-                        // collects one line per filter.
-                        sbParamValues.Append(lookUpInfo.Filters[i].ParamName + ":" + lookUpInfo.Filters[i].ParamValue + Environment.NewLine);
                     }
                 }
                 return dbparam;
@@ -47,7 +42,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
 
         /// <summary>
         /// Same mapping as LookUpInputToParameters but into the Parameters type. It returns null on
-        /// no filters in the same way, and builds no text.
+        /// no filters in the same way.
         /// </summary>
         public Parameters LookUpInputToParametersNL(LookUpInputInfo lookUpInfo)
         {

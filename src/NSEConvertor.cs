@@ -171,7 +171,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
         /// </summary>
         public DataSet GetPurchaseOrderSaveInputToParameters(List<NSEOrderInfo> inputInfo, string EUINNO, string ArnCode)
         {
-            DataTable dtOrderTable = null;
             DataRow dRowOrderTable = null;
             DataRow dRow = null;
             // Declare Output Dataset
