@@ -194,7 +194,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                 // writers and readers keep the file open at the same time.
                 using (FileStream objFilestream = new FileStream(strLogLocation, FileMode.Append, FileAccess.Write, FileShare.ReadWrite))
                 {
-                    using (StreamWriter objStreamWriter = new StreamWriter((Stream)objFilestream))
+                    using (StreamWriter objStreamWriter = new StreamWriter(objFilestream))
                     {
                         // No separator follows the timestamp, so the message runs straight on, as
                         // in 03/05/2024 10:15:002345.

@@ -173,7 +173,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                     // "12345". A folio with no '-' is kept whole. A null FoliNumb throws before
                     // the row is added.
                     string[] folionumb = order.FoliNumb.Split('-');
-                    dr["FolioNo"] = folionumb[0].ToString();
+                    dr["FolioNo"] = folionumb[0];
                     dr["AMCID"] = order.AMCID;
                     dr["FundID"] = order.FundID;
                     dr["AmountInvested"] = order.Amount;

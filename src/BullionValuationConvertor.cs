@@ -87,11 +87,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                         // Other purchase cost is shared by held quantity over purchase quantity.
                         // When purchase quantity is zero the double division yields infinity or
                         // NaN instead of throwing.
-                        objBullionVal.BalanceOtherCost = convertor.GetDoubleValue(objBullionVal.OtherPurcCost / objBullionVal.PurchaseQty * objBullionVal.HeldQty);
+                        objBullionVal.BalanceOtherCost = objBullionVal.OtherPurcCost / objBullionVal.PurchaseQty * objBullionVal.HeldQty;
                         // Balance cost is held quantity times cost per gram plus the balance other
                         // cost, rounded to 2 places. For example 10 g at 5000 plus 20 gives
                         // 50020.00.
-                        objBullionVal.BalanceTotalCost = Math.Round( convertor.GetDoubleValue(objBullionVal.HeldQty * objBullionVal.PurcCostPerGram + objBullionVal.BalanceOtherCost),2);
+                        objBullionVal.BalanceTotalCost = Math.Round(objBullionVal.HeldQty * objBullionVal.PurcCostPerGram + objBullionVal.BalanceOtherCost, 2);
                         lstBullionVal.Add(objBullionVal);
                         objBullionVal = null;
                     }

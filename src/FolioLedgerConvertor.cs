@@ -56,7 +56,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                 parameters.Add(new ProcessParameter("FundID", folioLedgerInputInfo.FundID));
                 parameters.Add(new ProcessParameter("IsFolioSummary", folioLedgerInputInfo.IsSummary));
                 parameters.Add(new ProcessParameter("IsMobileApp", "1"));
-                parameters.Add(new ProcessParameter("userID", Convert.ToInt32(1)));
+                parameters.Add(new ProcessParameter("userID", 1));
                 parameters.Add(new ProcessParameter("AppID", 4));
                 parameters.Add(new ProcessParameter("ConsiderReversalTransactions", true));
                 return parameters;

@@ -385,7 +385,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                             // segment is used as the deductible. Split always returns at least one
                             // element, so an empty field yields [""] and index 0 never throws.
                             VoluntaryDeta = Deductibles.Split('~');
-                            planBasicInfo.Deductible = ConverterObj.GetDoubleValue((VoluntaryDeta[0]));
+                            planBasicInfo.Deductible = ConverterObj.GetDoubleValue(VoluntaryDeta[0]);
 
 
                             if (dtPoliAddonData.Rows.Count > 0)
@@ -410,11 +410,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                             planBasicInfo.ServiceTax = ConverterObj.GetDoubleValue(dRow["ServTax"]);
                             planBasicInfo.TotalPremium = ConverterObj.GetDoubleValue(dRow["TotalPremium"]);
                             planBasicInfo.PolicyNumber = ConverterObj.GetStringValue(dRow["PoliNum"]);
-                            // If the vehicle's insured declared value is zero (or blank, depending
-                            // on how the converter reads it), the sum assured falls back to the
-                            // SumInsu column; otherwise the IDV itself is used.
+                            // If the vehicle's insured declared value is zero or blank (a blank
+                            // reads as 0), the sum assured falls back to the SumInsu column;
+                            // otherwise the IDV itself is used.
                             double IDV = ConverterObj.GetDoubleValue(dRow["IDV"]);
-                            if (IDV == 0 || IDV == 0)
+                            if (IDV == 0)
                             {
                                 planBasicInfo.SumAssured = ConverterObj.GetDoubleValue(dRow["SumInsu"]);
                             }
