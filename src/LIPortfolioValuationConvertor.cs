@@ -254,7 +254,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
             PolicyDetailsOutputInfo FinalObj = null;
             ValueConvertor vc = null;
             DataRow[] dr = null;
-            string risder = string.Empty;
+            string riders = string.Empty;
             string fundName = string.Empty;
             double totalFundValue = 0, totalNAV = 0 , totalUnits = 0;
             try
@@ -301,21 +301,21 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                         {
                             foreach (DataRow rider in dr)
                             {
-                                if (risder == string.Empty)
+                                if (riders == string.Empty)
                                 {
-                                    risder = Convert.ToString(rider["RiderName"]);
+                                    riders = Convert.ToString(rider["RiderName"]);
                                 }
                                 else
                                 {
                                     // Names are joined with a bare comma and no space, for example
                                     // "A,B". The same joining is used for fund names below.
-                                    risder = risder + ',' + Convert.ToString(rider["RiderName"]);
+                                    riders = riders + ',' + Convert.ToString(rider["RiderName"]);
                                 }
                             }
                         }                       
                     }
                     // Riders stays an empty string when there are no rows or none are selected.
-                    oPolicyDetailsOutput.Riders = risder;
+                    oPolicyDetailsOutput.Riders = riders;
                     
 
                 // The objects created for FinalObj above are replaced here by the filled-in ones.
@@ -614,7 +614,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
         {
             InsuranceSummaryInfo insSummaryDetail = null;
             ValueConvertor vc = null;
-            double cumilativeCount = 0;
+            double totalAccidentalCover = 0;
             try
             {
                 if (dtOutputData != null && dtOutputData.Rows.Count > 0)
@@ -646,8 +646,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                     {
                         foreach (DataRow dr in dtOutAccicove.Rows)
                         {
-                            cumilativeCount = cumilativeCount + vc.GetDoubleValue(dr["AcciCover"]);
-                            insSummaryDetail.AccidentalCover = cumilativeCount;
+                            totalAccidentalCover = totalAccidentalCover + vc.GetDoubleValue(dr["AcciCover"]);
+                            insSummaryDetail.AccidentalCover = totalAccidentalCover;
                         }
                     }
                 }

@@ -126,7 +126,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
         /// Column layout of the order detail table. It carries the same EUIN, bank and remark
         /// values as the header table, plus the scheme, SIP and redemption fields.
         /// </summary>
-        private DataTable CreateOrderTable1()
+        private DataTable CreateOrderDetailTable()
         {
             DataTable table = null;
 
@@ -177,13 +177,13 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
 
             DataSet dsOutput = null;
             DataTable dtTradTable = null;
-            DataTable dtOrderTable1 = null;
+            DataTable dtOrderDetailTable = null;
             try
             {
                 dsOutput = new DataSet();
                 //Create Empty Tables with Struct
                 dtTradTable = CreateOrderTable();
-                dtOrderTable1 = CreateOrderTable1();
+                dtOrderDetailTable = CreateOrderDetailTable();
 
 
                 //Fill Parameters Data Here
@@ -236,7 +236,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                     dtTradTable.Rows.Add(dRowOrderTable);
 
 
-                    dRow = dtOrderTable1.NewRow();
+                    dRow = dtOrderDetailTable.NewRow();
 
                     dRow["AMCID"] = ObjNSE.AMCID;
                     dRow["FoliNumb"] = ObjNSE.FoliNumb;
@@ -278,11 +278,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
                     dRow["FoliNumb"] = ObjNSE.FoliNumb;
                     dRow["TargetProdCode"] = ObjNSE.TargetProdCode;
 
-                    dtOrderTable1.Rows.Add(dRow);
+                    dtOrderDetailTable.Rows.Add(dRow);
                 }
 
                 // Add Tables to Output DataSet
-                dsOutput.Tables.AddRange(new System.Data.DataTable[] { dtTradTable, dtOrderTable1 });
+                dsOutput.Tables.AddRange(new System.Data.DataTable[] { dtTradTable, dtOrderDetailTable });
 
                 // Accept Changes
                 dsOutput.AcceptChanges();

@@ -80,8 +80,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
 
                 // Distinct scheme names are read from the raw table, so they follow table order,
                 // not the sorted row order.
-                string[] columns = { "FundFullName" };
-                DataTable dtDistinctSchemeName = GetDistinctRecords(TranSummeryDeta, columns);
+                string[] schemeColumns = { "FundFullName" };
+                DataTable dtDistinctSchemeName = GetDistinctRecords(TranSummeryDeta, schemeColumns);
 
                 DistinctSchemeName DistinctSchemeNameObj = new DistinctSchemeName();
                 foreach (DataRow rDr in dtDistinctSchemeName.Rows)
@@ -93,8 +93,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.WM
 
                 // An empty investor name counts as its own distinct value and turns into an empty
                 // string.
-                string[] columns1 = { "Investor" };
-                DataTable dtDistinctinvester = GetDistinctRecords(TranSummeryDeta, columns1);
+                string[] investorColumns = { "Investor" };
+                DataTable dtDistinctinvester = GetDistinctRecords(TranSummeryDeta, investorColumns);
 
                 DistinctInvestorName DistinctInvestorNameObj = new DistinctInvestorName();
                 foreach (DataRow rDr in dtDistinctinvester.Rows)
